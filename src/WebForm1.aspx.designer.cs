@@ -1,0 +1,9 @@
+namespace WebApplication25
+{
+    public partial class WebForm1
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Button Button1;
+    }
+}
