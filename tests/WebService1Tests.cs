@@ -134,8 +134,9 @@ namespace WebApplication25.Tests
             AddDay(user, "", user + "-2", "absent");
             client.givestatusbymager("Approve", user + "-1");
             client.givestatusbymager("Reject", user + "-2");
-            Assert.Equal(new[] { "Approve", "present" }, new[] { Day(user + "-1")["statuss"], Day(user + "-1")["Attendance"] });
-            Assert.Equal(new object[] { DBNull.Value, "absent" }, new[] { Day(user + "-2")["statuss"], Day(user + "-2")["Attendance"] });
+            DataRow approved = Day(user + "-1"), rejected = Day(user + "-2");
+            Assert.Equal(new[] { "Approve", "present" }, new[] { approved["statuss"], approved["Attendance"] });
+            Assert.Equal(new object[] { DBNull.Value, "absent" }, new[] { rejected["statuss"], rejected["Attendance"] });
         }
 
         [Fact]
@@ -144,7 +145,8 @@ namespace WebApplication25.Tests
             AddDay(user, "", user + "-1", "absent");
             AddDay(user, "", user + "-2", "absent");
             client.GetAllreqforleavebymanager("Pending", user + "-1", "SL", "demo_manager");
-            Assert.Equal(new[] { "Pending", "SL" }, new[] { Day(user + "-1")["Findreq"], Day(user + "-1")["ReqType"] });
+            var marked = Day(user + "-1");
+            Assert.Equal(new[] { "Pending", "SL" }, new[] { marked["Findreq"], marked["ReqType"] });
             Assert.Equal(DBNull.Value, Day(user + "-2")["Findreq"]);
         }
     }
