@@ -33,17 +33,22 @@ namespace WebApplication25
             sqlcmd.Parameters.AddWithValue("@password", password ?? "");
             s = "mei";
             sqlconn.Open();
-            dr = sqlcmd.ExecuteReader();
-            if (dr.Read())
+            try
             {
-                s = dr["designation"].ToString();
-                sqlconn.Close();
-                return username;
+                dr = sqlcmd.ExecuteReader();
+                if (dr.Read())
+                {
+                    s = dr["designation"].ToString();
+                    return username;
+                }
+                else
+                {
+                    return "hellofdse___///ihnn";
+                }
             }
-            else
+            finally
             {
                 sqlconn.Close();
-                return "hellofdse___///ihnn";
             }
         }
 
@@ -85,8 +90,14 @@ namespace WebApplication25
                 sqlcmd.Parameters.AddWithValue("@attendance", att.ToString());
                 sqlcmd.Parameters.AddWithValue("@date", date.ToString());
                 sqlconn.Open();
-                sqlcmd.ExecuteNonQuery();
-                sqlconn.Close();
+                try
+                {
+                    sqlcmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    sqlconn.Close();
+                }
             }
 
         }
@@ -101,8 +112,14 @@ namespace WebApplication25
             sqlcmd.Parameters.AddWithValue("@reson", reson ?? "");
             sqlcmd.Parameters.AddWithValue("@manager", manager ?? "");
             sqlconn.Open();
-            sqlcmd.ExecuteNonQuery();
-            sqlconn.Close();
+            try
+            {
+                sqlcmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
 
         [WebMethod]
@@ -113,8 +130,14 @@ namespace WebApplication25
             sqlcmd.Parameters.AddWithValue("@reqtype", reqtype.ToString());
             sqlcmd.Parameters.AddWithValue("@date", date.ToString());
             sqlconn.Open();
-            sqlcmd.ExecuteNonQuery();
-            sqlconn.Close();
+            try
+            {
+                sqlcmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                sqlconn.Close();
+            }
         }
 
         [WebMethod]
