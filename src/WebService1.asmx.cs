@@ -83,11 +83,9 @@ namespace WebApplication25
             if (s == "Approve")
             {
 
-                string a = "Approve";
-                string att = "present";
                 SqlCommand sqlcmd = new SqlCommand("update AttendanceTbl set statuss = @status , Attendance=@attendance where Date =@date", sqlconn);
-                sqlcmd.Parameters.AddWithValue("@status", a.ToString());
-                sqlcmd.Parameters.AddWithValue("@attendance", att.ToString());
+                sqlcmd.Parameters.AddWithValue("@status", "Approve");
+                sqlcmd.Parameters.AddWithValue("@attendance", "present");
                 sqlcmd.Parameters.AddWithValue("@date", date.ToString());
                 sqlconn.Open();
                 try
