@@ -17,17 +17,17 @@ namespace WebApplication25
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string username = ("demo_user");
-            string password = ("<password>");
+            string username = "demo_user";
+            string password = "<password>";
             string s = "";
-            WebService1 d = new WebService1();
-            d.insertreq("demo_user", DateTime.Now.ToShortDateString(), "PL", "xyz", "demo_manager");
+            WebService1 service = new WebService1();
+            service.insertreq("demo_user", DateTime.Now.ToShortDateString(), "PL", "xyz", "demo_manager");
              
             try
             {
-                d.getalldata("demo_user");
-                d.Login(username, password, out s);
-                d.GetAllEmployeereq("demo_user");
+                service.getalldata("demo_user");
+                service.Login(username, password, out s);
+                service.GetAllEmployeereq("demo_user");
             }
             catch (Exception ex) { }
         }
